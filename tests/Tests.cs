@@ -33,4 +33,23 @@ public class SolvaVoTests
         Assert.Equal("xxxyyy", string.Concat(frames.Select(t => t.AtlasPath).Order()));
         Assert.Equal(-10500, decal.Depth);
     }
+
+    [Fact]
+    public void SummitLaunchCarriesTheoAboveMadelineOutOfTheRoom()
+    {
+        var madeline = new Player(new(100, 20));
+        var theo = new TheoCrystal(default);
+        var level = new Level();
+        Engine.Scene = level;
+        level.Add(madeline);
+        level.Add(theo);
+        new SolvaVoModule().Load();
+        madeline.SummitLaunch(100);
+        level.Update();
+        Assert.Equal(new(104, -4), theo.Position);
+        Assert.NotNull(theo.Scene);
+        madeline.Position.Y = 19;
+        level.Update();
+        Assert.Null(theo.Scene);
+    }
 }
