@@ -11,10 +11,10 @@ new SolvaVoModule().Load();
 GFX.Game["a"] = new("a");
 GFX.Game["b"] = new("b");
 var decal = new RandomizedDecal(new EntityData { Values = { ["textures"] = "a,b", ["copies"] = 2, ["FG"] = true } }, default);
-var trigger = new EntityData { Position = new(0, 120), Width = 64, Height = 60, Values = { ["EntityType"] = "TheoCrystal", ["Counter"] = "n" } };
+var triggerData = new EntityData { Position = new(0, 120), Width = 64, Height = 60, Values = { ["EntityType"] = "TheoCrystal", ["Counter"] = "n" } };
 var madeline = new Player(new(150, 160));
 var theo = new TheoCrystal(new(20, 160));
-foreach (var entity in new Entity[] { decal, new CountEntityTrigger(trigger, default), madeline, theo, new TheoCrystal(new(250, 160)) })
+foreach (var entity in new Entity[] { decal, new CountEntityTrigger(triggerData, default), madeline, theo, new TheoCrystal(new(250, 160)) })
     level.Add(entity);
 var frames = ((Sprite)decal.Components[0]).Animations["idle"].Frames.Select(t => t.AtlasPath);
 Console.WriteLine($"Decal loop: {string.Join(" ", frames)}, depth {decal.Depth}");
